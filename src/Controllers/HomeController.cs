@@ -22,6 +22,7 @@ namespace adfsToShibMetadata.Controllers
             
             var stream = response.GetResponseStream();
             XDocument metadata = XDocument.Load(stream);
+            response.Close();
 
             // New elements take the root's default namespace so they stay in the same schema as
             // the downloaded document.
@@ -40,9 +41,8 @@ namespace adfsToShibMetadata.Controllers
             metadata.Root.Element(xmlns + "IDPSSODescriptor").AddFirst(ext);
 
             XNamespace dsns = "http://www.w3.org/2000/09/xmldsig#";
-            // The signature is removed because the edits above change the signed content. If there
-            // is no Signature, this throws.
-            metadata.Root.Element(dsns + "Signature").Remove();
+            // The signature is removed because the edits above change the signed content.
+            metadata.Root.Elements(dsns + "Signature").Remove();
 
             var descriptors = metadata.Root.Elements(xmlns + "RoleDescriptor");
 
