@@ -18,11 +18,12 @@ namespace adfsToShibMetadata.Controllers
         public ActionResult Index()
         {
             var request = WebRequest.CreateHttp(ConfigurationManager.AppSettings["metadataUrl"]);
-            var response = (HttpWebResponse)request.GetResponse();
-            
-            var stream = response.GetResponseStream();
-            XDocument metadata = XDocument.Load(stream);
-            response.Close();
+            XDocument metadata;
+            using (var response = (HttpWebResponse)request.GetResponse())
+            {
+                var stream = response.GetResponseStream();
+                metadata = XDocument.Load(stream);
+            }
 
             // New elements take the root's default namespace so they stay in the same schema as
             // the downloaded document.
