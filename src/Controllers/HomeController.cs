@@ -19,7 +19,7 @@ namespace adfsToShibMetadata.Controllers
         {
             var request = WebRequest.CreateHttp(ConfigurationManager.AppSettings["metadataUrl"]);
             XDocument metadata;
-            using (var response = (HttpWebResponse)request.GetResponse())
+            using (var response = request.GetResponse())
             {
                 var stream = response.GetResponseStream();
                 metadata = XDocument.Load(stream);
